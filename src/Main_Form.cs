@@ -1,7 +1,4 @@
 using MetroFramework.Forms; 
-using Switches; 
-using MPS_Analog_Oscilloscope; 
-using MPS_Common; 
 using System; 
 using System.Drawing; 
 using System.Drawing.Drawing2D; 

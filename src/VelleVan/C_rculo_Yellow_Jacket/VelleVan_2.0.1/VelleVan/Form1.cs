@@ -12,7 +12,6 @@ using MetroFramework.Forms;
 using MetroFramework.Controls;
 using MetroFramework.Components;
 
-using AsyncIOSampleMultiChannel;
 
 namespace VelleVan
 {
