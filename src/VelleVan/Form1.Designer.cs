@@ -200,7 +200,7 @@ namespace VelleVan
             "500 ns",
             "1 us",
             "2 us",
-            "3 us",
+            "5 us",
             "10 us",
             "20 us",
             "50 us",

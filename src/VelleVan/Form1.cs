@@ -744,7 +744,7 @@ namespace VelleVan
                     {
                         status_pictureBox.BackgroundImage = Resources.USB_Connected_x32;
 
-                        Status_label.Text = Lang.Get_String(Lang.Str_Disconnected);
+                        Status_label.Text = Lang.Get_String(Lang.Str_Connected);
 
                         Mode = 0;
                     }

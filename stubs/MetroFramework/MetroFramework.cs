@@ -94,6 +94,13 @@ namespace MetroFramework.Controls
             ForeColor = Color.Black;
         }
 
+        // Metro paints the theme's background, whatever the form sets.
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set { }
+        }
+
         public MetroCheckBoxSize FontSize
         {
             get { return MetroCheckBoxSize.Tall; }
