@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("MetroFramework")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+858c9273e90607f6abad753c41837feb8ccd8b23")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+59ea6cb31599f59c87a22b6518a7262873476bde")]
 [assembly: System.Reflection.AssemblyProductAttribute("MetroFramework")]
 [assembly: System.Reflection.AssemblyTitleAttribute("MetroFramework")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
