@@ -50,6 +50,9 @@ namespace VelleVan
                 Invoke(new MethodInvoker(delegate {
                     Show_Measurement_Labels(Gbls.Channel_B); 
                 }));
+            }
+            if (!Cursors_Enabled)
+            {
                 Invoke(new MethodInvoker(delegate { 
                     automeasures_button.Enabled = true; 
                 }));

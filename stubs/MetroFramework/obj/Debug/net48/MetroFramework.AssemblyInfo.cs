@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("MetroFramework")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+59ea6cb31599f59c87a22b6518a7262873476bde")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+32e1f07d77048ed84258dab504af885f285cdd4b")]
 [assembly: System.Reflection.AssemblyProductAttribute("MetroFramework")]
 [assembly: System.Reflection.AssemblyTitleAttribute("MetroFramework")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
