@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static VelleVan.Tests.Oscilloscope;
@@ -238,7 +239,7 @@ namespace VelleVan.Tests
             Assert.Equal("Te = 13.48 ms", Scope.Text("chA_measure5_label"));
 
             // A click on the screen places the selected cursor, here the end cursor.
-            Scope.Do(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            Scope.Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(Find<PictureBox>(Scope.Form, "cursors_pictureBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 450, 200, 0) }));
             Assert.Equal("Te = 9.00 ms", Scope.Text("chA_measure5_label"));
             Assert.InRange(Measure("chA_measure2_label"), -0.15, 0.15);
@@ -247,6 +248,94 @@ namespace VelleVan.Tests
             Scope.Click("cursors_button");
             Assert.False(Scope.Visible("chA_foward_cursor_button"));
             Assert.False(Scope.Visible("chA_measure1_label"));
+        }
+    
+
+        [Fact]
+        public void Job_11_settings_window()
+        {
+            Scope.Click("cursors_button");
+            Scope.Click("settings_button");
+            Form Settings = Window(Open => Open is Settings_Window);
+            Action<string> Choose = Item => Scope.Do(() => ((ToolStripMenuItem)typeof(Settings_Window)
+                .GetField(Item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Settings)).PerformClick());
+
+            Choose("cursor_source_chB");
+            Assert.True(Scope.Visible("chB_foward_cursor_button"));
+            Assert.False(Scope.Visible("chA_foward_cursor_button"));
+            Choose("cursor_type_time_menu");
+            Assert.Equal("Ts = 4.50 ms", Scope.Text("chB_measure1_label"));
+            Assert.Equal("1/dT = 111.11 Hz", Scope.Text("chB_measure4_label"));
+            Assert.False(Scope.Visible("chB_measure5_label"));
+
+            Choose("language_spanish_menu");
+            Assert.Equal("Canal A", Scope.Text("channelA_checkBox"));
+            Assert.Equal("Base de tiempo", Scope.Text("timebase_label"));
+            Assert.Equal("Configuración", Scope.Get(() => Find<Label>(Settings, "settings_label").Text));
+            Assert.True(Wait(() => Scope.Text("trigger_status_label") == "Disparado"));
+            Assert.Equal(1, new Language().Get_Language());
+
+            Choose("language_english_menu");
+            Assert.Equal("Channel A", Scope.Text("channelA_checkBox"));
+            Assert.Equal(0, new Language().Get_Language());
+            Choose("cursor_type_track_menu");
+            Choose("cursor_source_chA");
+            Scope.Do(() => Settings.Close());
+            Scope.Click("cursors_button");
+        }
+
+        [Fact]
+        public void Job_12_grid_on_off()
+        {
+            // A vertical grid line's first dash.
+            Func<int> Grid_Pixel = () => Scope.Get(() => ((Bitmap)Find<PictureBox>(Scope.Form, "background_pictureBox").Image).GetPixel(100, 35).ToArgb());
+            Assert.Equal(Color.Green.ToArgb(), Grid_Pixel());
+            Scope.Click("grid_button");
+            Assert.Equal(Color.Black.ToArgb(), Grid_Pixel());
+            Scope.Click("grid_button");
+            Assert.Equal(Color.Green.ToArgb(), Grid_Pixel());
+        }
+
+        [Fact]
+        public void Job_13_run_pause()
+        {
+            Scope.Click("play_pause_button");
+            Assert.Equal("Pause", Scope.Text("running_state_label"));
+            Assert.False(Scope.Get(() => Find<Button>(Scope.Form, "up_timebase_button").Enabled));
+            Assert.False(Scope.Get(() => Find<TrackBar>(Scope.Form, "channelA_offset_trackBar").Enabled));
+            Wait(() => false, 1);
+            Scope.Mark_Screen();
+            Assert.False(Wait(Scope.Redrawn, 1.5));
+
+            Scope.Click("play_pause_button");
+            Assert.Equal("Running", Scope.Text("running_state_label"));
+            Assert.True(Scope.Get(() => Find<Button>(Scope.Form, "up_timebase_button").Enabled));
+            Assert.True(Wait(Scope.Redrawn));
+        }
+
+        [Fact]
+        public void Job_14_screenshot()
+        {
+            string File_Name = Path.Combine(Path.GetTempPath(), "VelleVan_screenshot.bmp");
+            File.Delete(File_Name);
+            Scope.Form.BeginInvoke((MethodInvoker)(() => Find<Button>(Scope.Form, "screenshot_button").PerformClick()));
+
+            Form Dialog = Window(Open => Open.Text == "Save As");
+            Dialog.Invoke((MethodInvoker)(() =>
+            {
+                ComboBox[] Boxes = Dialog.Controls.OfType<ComboBox>().ToArray();
+                Boxes.First(Box => Box.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = 0;
+                Boxes.First(Box => Box.DropDownStyle == ComboBoxStyle.DropDown).Text = File_Name;
+                Dialog.Controls.OfType<Button>().First(Button => Button.Text == "Save").PerformClick();
+            }));
+            Assert.Equal("Message: Screenshot saved", Answer_Message_Box());
+
+            using (Bitmap Saved = new Bitmap(File_Name))
+            {
+                Assert.Equal(new Size(1000, 620), Saved.Size);
+                Assert.Equal(Color.Green.ToArgb(), Saved.GetPixel(100, 35).ToArgb());
+            }
+            Assert.Equal("BM", new string(File.ReadAllText(File_Name).Take(2).ToArray()));
         }
     }
 }

@@ -161,8 +161,9 @@ namespace VelleVan.Tests
         {
             Form Box = Window(Open => Open.GetType().Name == "MessageBoxForm");
             string Caption = (string)Box.Invoke((Func<string>)(() => Box.Text));
+            string Message = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
             Box.Invoke((MethodInvoker)(() => Box.Close()));
-            return Caption + ": " + Globals.Exception;
+            return Caption + ": " + Message;
         }
 
         public bool Closed()
