@@ -40,9 +40,11 @@ namespace MetroFramework.Forms
 
     public class MetroForm : Form
     {
+        // Metro's title area: docked controls start below it.
         public MetroForm()
         {
             BackColor = Color.White;
+            Padding = new Padding(20, 60, 20, 20);
         }
 
         public bool Resizable
