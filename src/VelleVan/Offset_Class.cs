@@ -12,11 +12,12 @@ namespace VelleVan
         //Calibration words of the EEPROM: A high, A low, B high, B low for each sample index
         private static int[] Calibration = new int[28];
 
-        private static byte Sample_Index = 0;
+        private static byte Sample_Index;
 
-        private static int CHA_Offset = 2048;
-        private static int CHB_Offset = 2048;
-        private static bool Offset_Channel = false;
+        //Offset DAC of each channel and the channel updated last
+        private static int CHA_Offset;
+        private static int CHB_Offset;
+        private static bool Offset_Channel;
         #endregion
 
         #region "Get/Set Functions"

@@ -42,7 +42,6 @@ namespace VelleVan.Tests
             Assert.True(Scope.Trace(Red, new Rectangle(0, 148, 900, 5)));
             Assert.True(Scope.Trace(Red, new Rectangle(0, 348, 900, 5)));
         }
-    
 
         [Fact]
         public void Job_03_volts_per_division()
@@ -249,7 +248,6 @@ namespace VelleVan.Tests
             Assert.False(Scope.Visible("chA_foward_cursor_button"));
             Assert.False(Scope.Visible("chA_measure1_label"));
         }
-    
 
         [Fact]
         public void Job_11_settings_window()
