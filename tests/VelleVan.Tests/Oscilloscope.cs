@@ -53,7 +53,18 @@ namespace VelleVan.Tests
         public static Form Window(Func<Form, bool> Match)
         {
             Form Found = null;
-            Wait(() => (Found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(Match)) != null);
+            Wait(() =>
+            {
+                try
+                {
+                    Found = Application.OpenForms.Cast<Form>().FirstOrDefault(Match);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The UI thread opened or closed a window meanwhile: look again.
+                }
+                return Found != null;
+            });
             if (Found == null) throw new Exception("window not shown");
             return Found;
         }
