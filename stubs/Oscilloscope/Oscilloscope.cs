@@ -203,9 +203,9 @@ namespace VelleVan.Stubs
                 Duration = 1024 * Sample_Period + Frame.Length * 10 / 115200.0;
             }
             Thread.Sleep(TimeSpan.FromSeconds(Duration));
-            Send(Frame);
             lock (Settings)
             {
+                Send(Frame);
                 Capturing = false;
             }
         }
