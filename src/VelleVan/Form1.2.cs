@@ -77,11 +77,11 @@ namespace VelleVan
                         CHB_Start_Cursor_Point = new Point(5, 125);
                         CHB_End_Cursor_Point = new Point(5, 375);
 
-                        CHA_Start_Cursor_Voltage = 2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Channel_Cursor_Source);
-                        CHA_End_Cursor_Voltage = -2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Channel_Cursor_Source);
+                        CHA_Start_Cursor_Voltage = 2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_A);
+                        CHA_End_Cursor_Voltage = -2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_A);
 
-                        CHB_Start_Cursor_Voltage = 2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Channel_Cursor_Source);
-                        CHB_End_Cursor_Voltage = -2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Channel_Cursor_Source);
+                        CHB_Start_Cursor_Voltage = 2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_B);
+                        CHB_End_Cursor_Voltage = -2.5f * VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_B);
 
 
                         Update_Cursors_Screen(Channel_Cursor_Source);
@@ -97,6 +97,19 @@ namespace VelleVan
                         CHB_Start_Cursor_Point = new Point(225, 250);
                         CHB_End_Cursor_Point = new Point(675, 250);
 
+                        CHA_Start_Cursor_xSample = 256;
+                        CHA_End_Cursor_xSample = 768;
+
+                        CHB_Start_Cursor_xSample = 256;
+                        CHB_End_Cursor_xSample = 768;
+
+                        CHA_Start_Cursor_Voltage = CHA_Cursor_Voltages[CHA_Start_Cursor_xSample];
+                        CHA_End_Cursor_Voltage = CHA_Cursor_Voltages[CHA_End_Cursor_xSample];
+
+                        CHB_Start_Cursor_Voltage = CHB_Cursor_Voltages[CHB_Start_Cursor_xSample];
+                        CHB_End_Cursor_Voltage = CHB_Cursor_Voltages[CHB_End_Cursor_xSample];
+
+                        Update_Cursors_Screen(Channel_Cursor_Source);
                         break;
                 }
 

@@ -221,7 +221,7 @@ namespace VelleVan
         ///</returns>
         public int Read_Eeprom_Data(byte[] Input, int Offset, int Size)
         {
-            if (Check_for_Available_Data() == -1)
+            if (Wait_for_Data(Size) == -1)
             {
                 return -1;
             }

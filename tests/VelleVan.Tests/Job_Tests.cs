@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static VelleVan.Tests.Oscilloscope;
@@ -238,8 +237,7 @@ namespace VelleVan.Tests
             Assert.Equal("Te = 13.48 ms", Scope.Text("chA_measure5_label"));
 
             // A click on the screen places the selected cursor, here the end cursor.
-            Scope.Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Find<PictureBox>(Scope.Form, "cursors_pictureBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 450, 200, 0) }));
+            Scope.Click_Screen(450, 200);
             Assert.Equal("Te = 9.00 ms", Scope.Text("chA_measure5_label"));
             Assert.InRange(Measure("chA_measure2_label"), -0.15, 0.15);
 
@@ -255,8 +253,7 @@ namespace VelleVan.Tests
             Scope.Click("cursors_button");
             Scope.Click("settings_button");
             Form Settings = Window(Open => Open is Settings_Window);
-            Action<string> Choose = Item => Scope.Do(() => ((ToolStripMenuItem)typeof(Settings_Window)
-                .GetField(Item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Settings)).PerformClick());
+            Action<string> Choose = Item => Scope.Choose(Settings, Item);
 
             Choose("cursor_source_chB");
             Assert.True(Scope.Visible("chB_foward_cursor_button"));
@@ -278,8 +275,26 @@ namespace VelleVan.Tests
             Assert.Equal(0, new Language().Get_Language());
             Choose("cursor_type_track_menu");
             Choose("cursor_source_chA");
+
+            // Paused, no capture redraws the cursors: each choice does. A at 2 V/div, B at 1 V/div.
+            Scope.Click("cursors_button");
+            Scope.Click("channelA_volts_up_button");
+            Scope.Click("play_pause_button");
+            Wait(() => false, 1);
+            Scope.Click("cursors_button");
+            Choose("cursor_type_voltage_menu");
+            Assert.Equal("Vs = 5.00 V", Scope.Text("chA_measure1_label"));
+            Choose("cursor_source_chB");
+            Assert.Equal("Vs = 2.50 V", Scope.Text("chB_measure1_label"));
+            Assert.Equal("Ve = -2.50 V", Scope.Text("chB_measure2_label"));
+            Choose("cursor_type_track_menu");
+            Assert.Equal("Ts = 4.50 ms", Scope.Text("chB_measure4_label"));
+            Assert.Equal("Te = 13.50 ms", Scope.Text("chB_measure5_label"));
+            Choose("cursor_source_chA");
             Scope.Do(() => Settings.Close());
             Scope.Click("cursors_button");
+            Scope.Click("play_pause_button");
+            Scope.Click("channelA_volts_down_button");
         }
 
         [Fact]
@@ -334,6 +349,16 @@ namespace VelleVan.Tests
                 Assert.Equal(Color.Green.ToArgb(), Saved.GetPixel(100, 35).ToArgb());
             }
             Assert.Equal("BM", new string(File.ReadAllText(File_Name).Take(2).ToArray()));
+        }
+
+        [Fact]
+        public void Job_15_full_window_screenshot_without_a_capture_saves_nothing()
+        {
+            // Alt+PrtSc puts nothing on this machine's clipboard: no Save As, and the program runs on.
+            Scope.Click("full_screenshot_window_button");
+            Assert.False(Wait(() => Scope.Get(() => Application.OpenForms.Cast<Form>().Any(Open => Open.Text == "Save As")), 2));
+            Scope.Mark_Screen();
+            Assert.True(Wait(Scope.Redrawn));
         }
     }
 }

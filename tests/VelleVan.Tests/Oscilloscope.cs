@@ -104,6 +104,19 @@ namespace VelleVan.Tests
             Do(() => Find<ComboBox>(Form, Name).SelectedIndex = Index);
         }
 
+        // A click on the scope screen at (x, y) of its 900 x 500 pixels.
+        public void Click_Screen(int x, int y)
+        {
+            Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Find<PictureBox>(Form, "cursors_pictureBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) }));
+        }
+
+        // Chooses an item of the Settings window's menus.
+        public void Choose(Form Settings, string Item)
+        {
+            Do(() => ((ToolStripMenuItem)typeof(Settings_Window).GetField(Item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Settings)).PerformClick());
+        }
+
         // Moves a trackbar as the user's drag does: its value, then its Scroll event.
         public void Scroll(string Name, int Value)
         {

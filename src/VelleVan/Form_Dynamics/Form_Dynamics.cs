@@ -465,11 +465,11 @@ namespace VelleVan
                 if (CHA_Cursor_Selected == false)
                 {
                     //Do not go out from screan limits 
-                    if(CHA_Start_Cursor_Point.X <= 0 && Unit < 0)
+                    if((CHA_Start_Cursor_Point.X <= 0 || CHA_Start_Cursor_xSample == 0) && Unit < 0)
                     {
                         return;
                     }
-                    else if(CHA_Start_Cursor_Point.X >= 900 && Unit >0)
+                    else if((CHA_Start_Cursor_Point.X >= 900 || CHA_Start_Cursor_xSample == 1023) && Unit >0)
                     {
                         return;
                     }
@@ -495,11 +495,11 @@ namespace VelleVan
                 if(CHA_Cursor_Selected == true)
                 {
                     //Do not go out from screan limits 
-                    if (CHA_End_Cursor_Point.X <= 0 && Unit < 0)
+                    if ((CHA_End_Cursor_Point.X <= 0 || CHA_End_Cursor_xSample == 0) && Unit < 0)
                     {
                         return;
                     }
-                    else if (CHA_End_Cursor_Point.X >= 900 && Unit > 0)
+                    else if ((CHA_End_Cursor_Point.X >= 900 || CHA_End_Cursor_xSample == 1023) && Unit > 0)
                     {
                         return;
                     }
@@ -528,11 +528,11 @@ namespace VelleVan
                 if (CHB_Cursor_Selected == false)
                 {
                     //Do not go out from screan limits 
-                    if (CHB_Start_Cursor_Point.X <= 0 && Unit < 0)
+                    if ((CHB_Start_Cursor_Point.X <= 0 || CHB_Start_Cursor_xSample == 0) && Unit < 0)
                     {
                         return;
                     }
-                    else if (CHB_Start_Cursor_Point.X >= 900 && Unit > 0)
+                    else if ((CHB_Start_Cursor_Point.X >= 900 || CHB_Start_Cursor_xSample == 1023) && Unit > 0)
                     {
                         return;
                     }
@@ -558,11 +558,11 @@ namespace VelleVan
                 if(CHB_Cursor_Selected == true)
                 {
                     //Do not go out from screan limits 
-                    if (CHB_End_Cursor_Point.X <= 0 && Unit < 0)
+                    if ((CHB_End_Cursor_Point.X <= 0 || CHB_End_Cursor_xSample == 0) && Unit < 0)
                     {
                         return;
                     }
-                    else if (CHB_End_Cursor_Point.X >= 900 && Unit > 0)
+                    else if ((CHB_End_Cursor_Point.X >= 900 || CHB_End_Cursor_xSample == 1023) && Unit > 0)
                     {
                         return;
                     }

@@ -11,7 +11,7 @@ namespace VelleVan {
     public partial class Form1 : MetroForm {
         private void full_screenshot_window_button_Click (Object sender, EventArgs e) {
             Clipboard.Clear();
-            SendKeys.Send("+%{PRTSC}");
+            SendKeys.Send("%{PRTSC}");
             full_screenshot_timer.Start();
         }
 
@@ -23,13 +23,14 @@ namespace VelleVan {
             savefileDialog.Filter = "bitmap files (*.bmp)|*.bmp|jpg files (*.jpg)|*.jpg|png files (*.png)|*.png|All files (*.*)|*.*";
             savefileDialog.FilterIndex = 3;
             savefileDialog.RestoreDirectory = true;
-            if (savefileDialog.ShowDialog() == DialogResult.OK) {
+            if (Screenshot != null && savefileDialog.ShowDialog() == DialogResult.OK) {
                 Stream fileStream;
                 if ((fileStream = savefileDialog.OpenFile()) != null) {
                     fileStream.Close();
                 }
                 // Saves screenshot
-                Screenshot.Save(savefileDialog.FileName, System.Drawing.Imaging.ImageFormat.Png);
+                Screenshot.Save(savefileDialog.FileName, savefileDialog.FilterIndex == 1 ? System.Drawing.Imaging.ImageFormat.Bmp :
+                    savefileDialog.FilterIndex == 2 ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Png);
                 // Show confirmation
                 MetroFramework.MetroMessageBox.Show(this, Lang.Get_String(Lang.Str_Screenshot_Saved), Lang.Get_String(Lang.Str_Mesagge), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -500,14 +501,14 @@ namespace VelleVan {
                 if (!CHA_Cursor_Selected) {
                     CHA_Start_Cursor_Point = Mouse_Location;
                     // Search time sample
-                    if (CHA_Start_Cursor_Point.X < CHA_Cursor_Points[CHA_Start_Cursor_xSample].X) {
+                    if (CHA_Start_Cursor_xSample > 0 && CHA_Start_Cursor_Point.X < CHA_Cursor_Points[CHA_Start_Cursor_xSample].X) {
                         do {
                             CHA_Start_Cursor_xSample--;
-                        } while (CHA_Start_Cursor_Point.X < CHA_Cursor_Points[CHA_Start_Cursor_xSample].X);
-                    }else if (CHA_Start_Cursor_Point.X > CHA_Cursor_Points[CHA_Start_Cursor_xSample].X) {
+                        } while (CHA_Start_Cursor_xSample > 0 && CHA_Start_Cursor_Point.X < CHA_Cursor_Points[CHA_Start_Cursor_xSample].X);
+                    }else if (CHA_Start_Cursor_xSample < 1023 && CHA_Start_Cursor_Point.X > CHA_Cursor_Points[CHA_Start_Cursor_xSample].X) {
                         do {
                             CHA_Start_Cursor_xSample++;
-                        } while (CHA_Start_Cursor_Point.X > CHA_Cursor_Points[CHA_Start_Cursor_xSample].X);
+                        } while (CHA_Start_Cursor_xSample < 1023 && CHA_Start_Cursor_Point.X > CHA_Cursor_Points[CHA_Start_Cursor_xSample].X);
                     }
                     CHA_Start_Cursor_Voltage = CHA_Cursor_Voltages[CHA_Start_Cursor_xSample];
                     this.Invoke ((MethodInvoker) (() =>{
@@ -516,14 +517,14 @@ namespace VelleVan {
                 }else if (CHA_Cursor_Selected) {
                     CHA_End_Cursor_Point = Mouse_Location;
                     // Search time sample
-                    if (CHA_End_Cursor_Point.X < CHA_Cursor_Points[CHA_End_Cursor_xSample].X) {
+                    if (CHA_End_Cursor_xSample > 0 && CHA_End_Cursor_Point.X < CHA_Cursor_Points[CHA_End_Cursor_xSample].X) {
                         do {
                             CHA_End_Cursor_xSample--;
-                        } while (CHA_End_Cursor_Point.X < CHA_Cursor_Points[CHA_End_Cursor_xSample].X);
-                    }else if (CHA_End_Cursor_Point.X > CHA_Cursor_Points[CHA_End_Cursor_xSample].X) {
+                        } while (CHA_End_Cursor_xSample > 0 && CHA_End_Cursor_Point.X < CHA_Cursor_Points[CHA_End_Cursor_xSample].X);
+                    }else if (CHA_End_Cursor_xSample < 1023 && CHA_End_Cursor_Point.X > CHA_Cursor_Points[CHA_End_Cursor_xSample].X) {
                         do {
                             CHA_End_Cursor_xSample++;
-                        } while (CHA_End_Cursor_Point.X > CHA_Cursor_Points[CHA_End_Cursor_xSample].X);
+                        } while (CHA_End_Cursor_xSample < 1023 && CHA_End_Cursor_Point.X > CHA_Cursor_Points[CHA_End_Cursor_xSample].X);
                     }
                     CHA_End_Cursor_Voltage = CHA_Cursor_Voltages[CHA_End_Cursor_xSample];
                     this.Invoke ((MethodInvoker) (() =>{
@@ -534,14 +535,14 @@ namespace VelleVan {
                 if (!CHB_Cursor_Selected) {
                     CHB_Start_Cursor_Point = Mouse_Location;
                     // Search time sample
-                    if (CHB_Start_Cursor_Point.X < CHB_Cursor_Points[CHB_Start_Cursor_xSample].X) {
+                    if (CHB_Start_Cursor_xSample > 0 && CHB_Start_Cursor_Point.X < CHB_Cursor_Points[CHB_Start_Cursor_xSample].X) {
                         do {
                             CHB_Start_Cursor_xSample--;
-                        } while (CHB_Start_Cursor_Point.X < CHB_Cursor_Points[CHB_Start_Cursor_xSample].X);
-                    }else if (CHB_Start_Cursor_Point.X > CHB_Cursor_Points[CHB_Start_Cursor_xSample].X) {
+                        } while (CHB_Start_Cursor_xSample > 0 && CHB_Start_Cursor_Point.X < CHB_Cursor_Points[CHB_Start_Cursor_xSample].X);
+                    }else if (CHB_Start_Cursor_xSample < 1023 && CHB_Start_Cursor_Point.X > CHB_Cursor_Points[CHB_Start_Cursor_xSample].X) {
                         do {
                             CHB_Start_Cursor_xSample++;
-                        } while (CHB_Start_Cursor_Point.X > CHB_Cursor_Points[CHB_Start_Cursor_xSample].X);
+                        } while (CHB_Start_Cursor_xSample < 1023 && CHB_Start_Cursor_Point.X > CHB_Cursor_Points[CHB_Start_Cursor_xSample].X);
                     }
                     CHB_Start_Cursor_Voltage = CHB_Cursor_Voltages[CHB_Start_Cursor_xSample];
                     this.Invoke ((MethodInvoker) (() =>{
@@ -550,14 +551,14 @@ namespace VelleVan {
                 }else if (CHB_Cursor_Selected) {
                     CHB_End_Cursor_Point = Mouse_Location;
                     // Search time sample
-                    if (CHB_End_Cursor_Point.X < CHB_Cursor_Points[CHB_End_Cursor_xSample].X) {
+                    if (CHB_End_Cursor_xSample > 0 && CHB_End_Cursor_Point.X < CHB_Cursor_Points[CHB_End_Cursor_xSample].X) {
                         do {
                             CHB_End_Cursor_xSample--;
-                        } while (CHB_End_Cursor_Point.X < CHB_Cursor_Points[CHB_End_Cursor_xSample].X);
-                    }else if (CHB_End_Cursor_Point.X > CHB_Cursor_Points[CHB_End_Cursor_xSample].X) {
+                        } while (CHB_End_Cursor_xSample > 0 && CHB_End_Cursor_Point.X < CHB_Cursor_Points[CHB_End_Cursor_xSample].X);
+                    }else if (CHB_End_Cursor_xSample < 1023 && CHB_End_Cursor_Point.X > CHB_Cursor_Points[CHB_End_Cursor_xSample].X) {
                         do {
                             CHB_End_Cursor_xSample++;
-                        } while (CHB_End_Cursor_Point.X > CHB_Cursor_Points[CHB_End_Cursor_xSample].X);
+                        } while (CHB_End_Cursor_xSample < 1023 && CHB_End_Cursor_Point.X > CHB_Cursor_Points[CHB_End_Cursor_xSample].X);
                     }
                     CHB_End_Cursor_Voltage = CHB_Cursor_Voltages[CHB_End_Cursor_xSample];
                     this.Invoke ((MethodInvoker) (() =>{
