@@ -45,7 +45,7 @@ namespace VelleVan.Tests
         }
     }
 
-    // A case of a Form1 fresh from its start, with a Form1 of its own.
+    // Cases that need a Form1 fresh from its start, each with a Form1 of its own.
     public class Fresh_Start_Tests
     {
         [Fact]

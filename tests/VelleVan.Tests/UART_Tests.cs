@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -12,7 +13,7 @@ namespace VelleVan.Tests
         [Fact]
         public void Eeprom_read_waits_for_the_whole_reply()
         {
-            string Port = System.Environment.GetEnvironmentVariable("VELLEVAN_PORT") + "-eeprom";
+            string Port = Environment.GetEnvironmentVariable("VELLEVAN_PORT") + "-eeprom";
             File.Delete(Port);
             Process Device = Process.Start("socat", "UNIX-LISTEN:" + Port + " SYSTEM:\"head -c 5 >/dev/null; printf e; sleep 0.3; printf A\"");
             try
