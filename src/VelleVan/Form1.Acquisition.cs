@@ -343,7 +343,7 @@ namespace VelleVan
                     CHA_Cursor_Voltages[i] = CHA[i]; // Save voltage values for further cursors use.
                     CHA_Points[i].X = (float)(ScreenWidth * xOffset + (i - xZero) * SamplePeriod / tDiv); // Obtain X points.
                     CHA_Points[i].Y = (float)(ScreenHeight / 2.0d - ScreenHeight * (CHA[i] / (10.0f * yChannelA_Scale))); // Obtain Y points.
-                    if (!Channel_Cursor_Source && Cursor_Type == 2) // If there are modifications of cursors, the X coordinate must be looked up.
+                    if (!Channel_Cursor_Source && Cursor_Type == (int)Cursor_Menu_Opt.Track) // If there are modifications of cursors, the X coordinate must be looked up.
                     {
                         if (CHA_Points[i].X >= CHA_Start_Cursor_Point.X && !CHA_Start_Cursor_Voltage_Detected) // If CHA start cursor voltage has not been found.
                         {
@@ -371,7 +371,7 @@ namespace VelleVan
                     CHB_Cursor_Voltages[i] = CHB[i]; // Save voltage values for further cursors use.
                     CHB_Points[i].X = (float)(ScreenWidth * xOffset + (i - xZero) * SamplePeriod / tDiv); // Obtain X points.
                     CHB_Points[i].Y = (float)(ScreenHeight / 2.0d - ScreenHeight * (CHB[i] / (10.0f * yChannelB_Scale))); // Obtain Y points.
-                    if (Channel_Cursor_Source && Cursor_Type == 2) // If there are modifications of cursors, the X coordinate must be looked up.
+                    if (Channel_Cursor_Source && Cursor_Type == (int)Cursor_Menu_Opt.Track) // If there are modifications of cursors, the X coordinate must be looked up.
                     {
                         if (CHB_Points[i].X >= CHB_Start_Cursor_Point.X && !CHB_Start_Cursor_Voltage_Detected) // If CHB start cursor voltage has not been found.
                         {
@@ -420,7 +420,7 @@ namespace VelleVan
                 {
                     Oscilloscope_Signals.DrawLine(CHA_Pen, CHA_Points[i - 1], CHA_Points[i]);
                 }
-                if (Cursors_Enabled && Cursor_Type == 2 && !Channel_Cursor_Source) // Cursors are enabled and they are horizontal.
+                if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track && !Channel_Cursor_Source) // Cursors are enabled and they are horizontal.
                 {
                     Invoke(new MethodInvoker(delegate {
                         Update_Cursors_Screen(Gbls.Channel_A); 
@@ -438,7 +438,7 @@ namespace VelleVan
                 {
                     Oscilloscope_Signals.DrawLine(CHB_Pen, CHB_Points[i - 1], CHB_Points[i]);
                 }
-                if (Cursors_Enabled && Cursor_Type == 2 && Channel_Cursor_Source) // Cursors are enabled and they are horizontal.
+                if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track && Channel_Cursor_Source) // Cursors are enabled and they are horizontal.
                 {
                     Invoke(new MethodInvoker(delegate {
                         Update_Cursors_Screen(Gbls.Channel_B);
@@ -696,7 +696,7 @@ namespace VelleVan
             // CHA W-Plot
             CHA_Point_Two.X = (float)(x_time / tDiv); // Obtain X points for each channel.
             CHA_Point_Two.Y = (float)(ScreenHeight / 2.0d - ScreenHeight * (CHA_Voltage / (10.0f * yChannelA_Scale))); // Obtain Y points.
-            if (!Channel_Cursor_Source && Cursor_Type == 2) // If there are modifications of cursors, the X coordinate must be looked up.
+            if (!Channel_Cursor_Source && Cursor_Type == (int)Cursor_Menu_Opt.Track) // If there are modifications of cursors, the X coordinate must be looked up.
             {
                 if (CHA_Point_Two.X >= CHA_Start_Cursor_Point.X && !CHA_Start_Cursor_Voltage_Detected) // If CHA start cursor voltage has not been found.
                 {
@@ -711,7 +711,7 @@ namespace VelleVan
             // CHB W-Plot
             CHB_Point_Two.X = CHA_Point_Two.X; // Both channel plots happens in the same moment. Screen must be alwyas sweeping to the right side.
             CHB_Point_Two.Y = (float)(ScreenHeight / 2.0d - ScreenHeight * (CHB_Voltage / (10.0f * yChannelB_Scale))); // Obtain  points for each channel.
-            if (Channel_Cursor_Source && Cursor_Type == 2) // If there are modifications of cursors, the X coordinate must be looked up.
+            if (Channel_Cursor_Source && Cursor_Type == (int)Cursor_Menu_Opt.Track) // If there are modifications of cursors, the X coordinate must be looked up.
             {
                 if (CHB_Point_Two.X >= CHB_Start_Cursor_Point.X && !CHB_Start_Cursor_Voltage_Detected) // If CHB start cursor voltage has not been found.
                 {
@@ -724,7 +724,7 @@ namespace VelleVan
             }
 
             // Save Cursor Info.
-            if (Cursors_Enabled && Cursor_Type == 2)
+            if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track)
             {
                 if (!Channel_Cursor_Source) // Channel A Chosen.
                 {

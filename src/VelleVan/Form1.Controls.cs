@@ -26,7 +26,7 @@ namespace VelleVan
             {
                 Oscilloscope_Signals.DrawLine(Chanel_A_Pen, CHA_Point_One, CHA_Point_Two);
 
-                if (Cursors_Enabled && Cursor_Type == 2 && !Channel_Cursor_Source)
+                if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track && !Channel_Cursor_Source)
                 {
                     if (CHA_Start_Cursor_Voltage_Detected && CHA_Start_Cursor_xSample == StripSample - 1)
                     {
@@ -50,7 +50,7 @@ namespace VelleVan
             {
                 Oscilloscope_Signals.DrawLine(Chanel_B_Pen, CHB_Point_One, CHB_Point_Two);
 
-                if (Cursors_Enabled && Cursor_Type == 2 && Channel_Cursor_Source)
+                if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track && Channel_Cursor_Source)
                 {
                     if (CHB_Start_Cursor_Voltage_Detected && CHB_Start_Cursor_xSample == StripSample - 1)
                     {
@@ -92,7 +92,7 @@ namespace VelleVan
 
             Clear_Oscilloscope_Cursors_Screen();
 
-            if (Cursor_Type == 2)
+            if (Cursor_Type == (int)Cursor_Menu_Opt.Track)
             {
                 Start_Cursor_Point.X = CHA_Cursor_Points[CHA_Start_Cursor_xSample].X - 5;
                 Start_Cursor_Point.Y = CHA_Cursor_Points[CHA_Start_Cursor_xSample].Y - 5;
@@ -106,7 +106,7 @@ namespace VelleVan
                 Channel_End_Cursor_Point.X = CHB_Cursor_Points[CHB_End_Cursor_xSample].X - 5;
                 Channel_End_Cursor_Point.Y = CHB_Cursor_Points[CHB_End_Cursor_xSample].Y - 5;
             }
-            else if (Cursor_Type == 1)
+            else if (Cursor_Type == (int)Cursor_Menu_Opt.Voltage_Tracking)
             {
                 if (Channel == Gbls.Channel_A)
                 {
@@ -138,7 +138,7 @@ namespace VelleVan
                 }
 
             }
-            else if (Cursor_Type == 0)
+            else if (Cursor_Type == (int)Cursor_Menu_Opt.Time_Tracking)
             {
                 if (Channel == Gbls.Channel_A)
                 {

@@ -487,11 +487,11 @@ namespace VelleVan {
 
         private void cursors_pictureBox_Click (Object sender, EventArgs e) {
             MouseEventArgs	mouseEvent = (MouseEventArgs) e;
-            if (this.Cursor_Type == 2) {
+            if (this.Cursor_Type == (int)Cursor_Menu_Opt.Track) {
                 this.Update_Track_Cursors (mouseEvent.Location);
-            }else if (this.Cursor_Type == 1) {
+            }else if (this.Cursor_Type == (int)Cursor_Menu_Opt.Voltage_Tracking) {
                 this.Update_Voltage_Cursors (mouseEvent.Location);
-            }else if (this.Cursor_Type == 0) {
+            }else if (this.Cursor_Type == (int)Cursor_Menu_Opt.Time_Tracking) {
                 this.Update_Time_Cursors (mouseEvent.Location);
             }
         }

@@ -49,7 +49,7 @@ namespace VelleVan
 
                 switch (Cursor_Type)
                 {
-                    case 0://Time
+                    case (int)Cursor_Menu_Opt.Time_Tracking://Time
                         CHA_Measure_Labels_Number = 4;
                         CHB_Measure_Labels_Number = 4;
 
@@ -67,7 +67,7 @@ namespace VelleVan
 
                         Update_Cursors_Screen(Channel_Cursor_Source);
                         break;
-                    case 1://Voltage
+                    case (int)Cursor_Menu_Opt.Voltage_Tracking://Voltage
                         CHA_Measure_Labels_Number = 3;
                         CHB_Measure_Labels_Number = 3;
 
@@ -86,7 +86,7 @@ namespace VelleVan
 
                         Update_Cursors_Screen(Channel_Cursor_Source);
                         break;
-                    case 2://Time and Voltage
+                    case (int)Cursor_Menu_Opt.Track://Time and Voltage
                         CHA_Measure_Labels_Number = 7;
                         CHB_Measure_Labels_Number = 7;
 

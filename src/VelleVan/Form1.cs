@@ -634,7 +634,7 @@ namespace VelleVan
 
             CHB_End_Cursor_xSample = 768;
 
-            Cursor_Type = 0x02;
+            Cursor_Type = (int)Cursor_Menu_Opt.Track;
 
 
             Grid_Size = 50;

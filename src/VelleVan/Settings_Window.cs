@@ -67,7 +67,7 @@ namespace VelleVan
             Cursor_Type_Track = false;
 
             if (Application.OpenForms["Form1"] != null)
-                (Application.OpenForms["Form1"] as Form1).Update_Cursor_Type(0);
+                (Application.OpenForms["Form1"] as Form1).Update_Cursor_Type((int)Cursor_Menu_Opt.Time_Tracking);
         }
 
         private void cursor_type_voltage_menu_Click(object sender, EventArgs e)
@@ -81,7 +81,7 @@ namespace VelleVan
             Cursor_Type_Track = false;
 
             if (Application.OpenForms["Form1"] != null)
-                (Application.OpenForms["Form1"] as Form1).Update_Cursor_Type(1);
+                (Application.OpenForms["Form1"] as Form1).Update_Cursor_Type((int)Cursor_Menu_Opt.Voltage_Tracking);
         }
 
         private void cursor_type_track_menu_Click(object sender, EventArgs e)
@@ -95,7 +95,7 @@ namespace VelleVan
             Cursor_Type_Track = true;
 
             if (Application.OpenForms["Form1"] != null)
-                (Application.OpenForms["Form1"] as Form1).Update_Cursor_Type(2);
+                (Application.OpenForms["Form1"] as Form1).Update_Cursor_Type((int)Cursor_Menu_Opt.Track);
         }
 
         private void language_english_menu_Click(object sender, EventArgs e)
