@@ -688,7 +688,6 @@ namespace VelleVan
             float yChannelA_Scale = 0f;
             float yChannelB_Scale = 0f;
 
-            Timebase_Settings.Get_SamplePeriod();
             tDiv = 18.0d * Timebase_Settings.Get_Timebase_Setting() / ScreenWidth;
             yChannelA_Scale = VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_A); // Get Channel A Volts per division.
             yChannelB_Scale = VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_B); // Get Channel B Volts per division.

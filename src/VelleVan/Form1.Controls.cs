@@ -207,7 +207,7 @@ namespace VelleVan
             
             VoltsxDiv_Settings.Increase_Scale(Gbls.Channel_A);
             VoltsxDiv = VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_A);
-            chA_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_A).ToString();
+            chA_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_A);
 
             Offset_Settings.Update_Offset(Gbls.Channel_A, 300 - channelA_offset_trackBar.Value);
             
@@ -239,7 +239,7 @@ namespace VelleVan
 
             VoltsxDiv_Settings.Decrease_Scale(Gbls.Channel_A);
             VoltsxDiv = VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_A);
-            chA_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_A).ToString();
+            chA_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_A);
 
             Offset_Settings.Update_Offset(Gbls.Channel_A, 300 - channelA_offset_trackBar.Value);
 
@@ -271,7 +271,7 @@ namespace VelleVan
 
             VoltsxDiv_Settings.Increase_Scale(Gbls.Channel_B);
             VoltsxDiv = VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_B);
-            chB_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_B).ToString();
+            chB_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_B);
 
             Offset_Settings.Update_Offset(Gbls.Channel_B, 300 - channelB_offset_trackBar.Value);
 
@@ -303,7 +303,7 @@ namespace VelleVan
 
             VoltsxDiv_Settings.Decrease_Scale(Gbls.Channel_B);
             VoltsxDiv = VoltsxDiv_Settings.Get_VoltsxDiv_Scale(Gbls.Channel_B);
-            chB_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_B).ToString();
+            chB_volts_textBox.Text = VoltsxDiv_Settings.Get_VoltsxDiv_String_Value(Gbls.Channel_B);
 
             Offset_Settings.Update_Offset(Gbls.Channel_B, 300 - channelB_offset_trackBar.Value);
 
@@ -508,7 +508,7 @@ namespace VelleVan
         private void up_timebase_button_Click(object sender, EventArgs e)
         {
             Timebase_Settings.Update_Timebase(1);
-            timebase_comboBox.Text = timebase_comboBox.Items[(int)Timebase_Settings.Get_Timebase_Index()].ToString();
+            timebase_comboBox.Text = timebase_comboBox.Items[Timebase_Settings.Get_Timebase_Index()].ToString();
 
             Update_tGrid_Labels();
 
@@ -523,7 +523,7 @@ namespace VelleVan
         private void down_timebase_button_Click(object sender, EventArgs e)
         {
             Timebase_Settings.Update_Timebase(-1);
-            timebase_comboBox.Text = timebase_comboBox.Items[(int)Timebase_Settings.Get_Timebase_Index()].ToString();
+            timebase_comboBox.Text = timebase_comboBox.Items[Timebase_Settings.Get_Timebase_Index()].ToString();
 
             Update_tGrid_Labels();
 

@@ -163,10 +163,10 @@ namespace VelleVan {
                     MeasurementUnit = " s";
                 }else if (tLabelValue >= 0.001) {
                     MeasurementUnit = " ms";
-                    tLabelValue = (Single) Math.Round (tLabelValue * 1000);
+                    tLabelValue = Math.Round (tLabelValue * 1000);
                 }else {
                     MeasurementUnit = " us";
-                    tLabelValue = (Single) Math.Round (tLabelValue * 1000000);
+                    tLabelValue = Math.Round (tLabelValue * 1000000);
                 }
                 t_Labels[i++].Text = tLabelValue.ToString () + MeasurementUnit;
             }

@@ -903,8 +903,6 @@ namespace VelleVan
 
         private void Oscilloscope_Working()
         {
-            MethodInvoker ExitThread = null;
-
             do
             {
                 switch (Mode)
@@ -931,10 +929,7 @@ namespace VelleVan
 
             Close_Enabled = true;
 
-            if(ExitThread == null)
-                ExitThread = new MethodInvoker(() => { Close(); });
-
-            Invoke(ExitThread);
+            Invoke(new MethodInvoker(() => { Close(); }));
         }
 
         private void Send_Initialization_Commands()
@@ -1157,8 +1152,6 @@ namespace VelleVan
             Invoke(new MethodInvoker(() =>
             {
                 CHA_Offset_TrackBar_Value = channelA_offset_trackBar.Value;
-
-                return;
             }));
 
             Offset_Settings.Update_Offset(Gbls.Channel_A, 300 - CHA_Offset_TrackBar_Value);
@@ -1169,8 +1162,6 @@ namespace VelleVan
             Invoke(new MethodInvoker(() =>
             {
                 CHB_Offset_TrackBar_Value = channelB_offset_trackBar.Value;
-
-                return;
             }));
 
             Offset_Settings.Update_Offset(Gbls.Channel_B, 300 - CHB_Offset_TrackBar_Value);
@@ -1187,29 +1178,21 @@ namespace VelleVan
             Invoke(new MethodInvoker(() =>
             {
                 Trigger_TrackBar_Value = trigger_trackBar.Value;
-
-                return;
             }));
 
             Invoke(new MethodInvoker(() =>
             {
                 Trigger_Mode = trigger_mode_comboBox.SelectedIndex;
-
-                return;
             }));
 
             Invoke(new MethodInvoker(() =>
             {
                 Trigger_Source = Convert.ToBoolean(trigger_source_comboBox.SelectedIndex);
-
-                return;
             }));
 
             Invoke(new MethodInvoker(() =>
             {
                 Trigger_Slope = Convert.ToBoolean(trigger_slope_comboBox.SelectedIndex);
-
-                return;
             }));
 
             Trigger_Settings.Update_Trigger_Mode(Trigger_Mode);

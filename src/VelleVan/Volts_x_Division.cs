@@ -9,7 +9,7 @@ namespace VelleVan
         private Globals Gbls = new Globals();
 
         //Index possíveis para o Volts/Div
-        private float[] VoltsxDiv_Scales = new float[] { (float)0.01, (float)0.02, (float)(0.05), (float)(0.1), (float)(0.2), (float)(0.5), (float)(1), (float)(2), (float)(5) };
+        private float[] VoltsxDiv_Scales = new float[] { 0.01f, 0.02f, 0.05f, 0.1f, 0.2f, 0.5f, 1, 2, 5 };
         //Strings possíveis para o Volts/Div
         private string[] VoltsxDiv_Strings = new string[] { "10 mV", "20 mV", "50 mV", "100 mV", "200 mV", "500 mV", "1 V", "2 V", "5 V" };
 
