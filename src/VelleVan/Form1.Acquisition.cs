@@ -13,7 +13,6 @@ namespace VelleVan
         /// <summary>
         /// Function that prepares the oscilloscope to run in Sampling Mode.
         /// </summary>
-        /// <EndPt>
         private void Initialize_Sampling_Mode() 
         {
             // Accomodate to Sampling Mode screen.
@@ -61,8 +60,7 @@ namespace VelleVan
         /// <summary>
         /// Thread that captures the record of samples depending on the trigger mode.
         /// </summary>
-        /// <LstMdfctn>13/09/2021</LstMdfctn>
-        /// <EndPt>
+        /// <LastModification>13/09/2021</LastModification>
         private void Sampling_Mode()
         {
             int i = 0;
@@ -284,7 +282,7 @@ namespace VelleVan
         /// <returns>
         /// Does not return any value, variable scope is used.
         /// </returns>
-        /// <LstMdfctn>13/09/2021</LstMdfctn>
+        /// <LastModification>13/09/2021</LastModification>
         private void Process_Samples(byte[] Samples)
         {
             int j = 0;
@@ -405,7 +403,7 @@ namespace VelleVan
         /// <returns>
         /// Does not return any value. Variable scope used instead.
         /// </returns>
-        /// <LstMdfctn>13/09/2021</LstMdfctn>
+        /// <LastModification>13/09/2021</LastModification>
         private void Draw_Waves()
         {
             Pen CHA_Pen = new Pen(Color.Yellow, 1.0f);
@@ -471,7 +469,6 @@ namespace VelleVan
         /// <summary>
         /// Thread that prepares the oscilloscope to run in Scan Mode.
         /// </summary>
-        /// <EndPt>
         private void Initialize_Scan_Mode()
         {
             // Accomodate to Scan Mode screen.
@@ -518,8 +515,7 @@ namespace VelleVan
         /// <summary>
         /// A thread that sends the oscilloscope data into the screen.
         /// </summary>
-        /// <LstMdfctn>12/09/2021</LstMdfctn>
-        /// <EndPt>
+        /// <LastModification>12/09/2021</LastModification>
         private void Scan_Mode()
         {
             int i = 0;
@@ -657,8 +653,7 @@ namespace VelleVan
         /// <param name="Samples">
         /// Array that contains the samples to be plotted.
         /// </param>
-        /// <LstMdfctn>13/09/2021</LstMdfctn>
-        /// <EndPt>
+        /// <LastModification>13/09/2021</LastModification>
         private void Process_Scanned_Samples(byte[] Samples)
         {
             ushort CHA_Sample = 0;
@@ -681,7 +676,7 @@ namespace VelleVan
         /// <summary>
         /// Plot Function.
         /// </summary>
-        /// <LstMdfctn>13/09/2021</LstMdfctn>
+        /// <LastModification>13/09/2021</LastModification>
         private void Plot_Scanned_Samples()
         {
             double tDiv = 0f; // This variable corresponds in 1/10 of the screen width.

@@ -19,12 +19,12 @@ namespace VelleVan
     {
         private void Draw_Scanned_Points()
         {
-            Pen Chanel_A_Pen = new Pen(Color.Yellow, 1);
-            Pen Chanel_B_Pen = new Pen(Color.Red, 1);
+            Pen CHA_Pen = new Pen(Color.Yellow, 1);
+            Pen CHB_Pen = new Pen(Color.Red, 1);
 
             if (channelA_checkBox.Checked)
             {
-                Oscilloscope_Signals.DrawLine(Chanel_A_Pen, CHA_Point_One, CHA_Point_Two);
+                Oscilloscope_Signals.DrawLine(CHA_Pen, CHA_Point_One, CHA_Point_Two);
 
                 if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track && !Channel_Cursor_Source)
                 {
@@ -48,7 +48,7 @@ namespace VelleVan
 
             if (channelB_checkBox.Checked)
             {
-                Oscilloscope_Signals.DrawLine(Chanel_B_Pen, CHB_Point_One, CHB_Point_Two);
+                Oscilloscope_Signals.DrawLine(CHB_Pen, CHB_Point_One, CHB_Point_Two);
 
                 if (Cursors_Enabled && Cursor_Type == (int)Cursor_Menu_Opt.Track && Channel_Cursor_Source)
                 {
@@ -79,10 +79,10 @@ namespace VelleVan
         private void Update_Cursors_Screen(bool Channel)
         {
             StringFormat drawFormat = new StringFormat();
-            PointF Start_Cursor_Point = new PointF(0, 0);
-            PointF End_Cursor_Point = new PointF(0, 0);
-            PointF Channel_Start_Cursor_Point = new PointF(0, 0);
-            PointF Channel_End_Cursor_Point = new PointF(0, 0);
+            PointF CHA_Start_Mark_Point = new PointF(0, 0);
+            PointF CHA_End_Mark_Point = new PointF(0, 0);
+            PointF CHB_Start_Mark_Point = new PointF(0, 0);
+            PointF CHB_End_Mark_Point = new PointF(0, 0);
             PointF Cursor_Line = new PointF(0, 0);
             float[] Dashed_Line = { 10, 5, 10, 5 };
 
@@ -94,27 +94,27 @@ namespace VelleVan
 
             if (Cursor_Type == (int)Cursor_Menu_Opt.Track)
             {
-                Start_Cursor_Point.X = CHA_Cursor_Points[CHA_Start_Cursor_xSample].X - 5;
-                Start_Cursor_Point.Y = CHA_Cursor_Points[CHA_Start_Cursor_xSample].Y - 5;
+                CHA_Start_Mark_Point.X = CHA_Cursor_Points[CHA_Start_Cursor_xSample].X - 5;
+                CHA_Start_Mark_Point.Y = CHA_Cursor_Points[CHA_Start_Cursor_xSample].Y - 5;
 
-                End_Cursor_Point.X = CHA_Cursor_Points[CHA_End_Cursor_xSample].X - 5;
-                End_Cursor_Point.Y = CHA_Cursor_Points[CHA_End_Cursor_xSample].Y - 5;
+                CHA_End_Mark_Point.X = CHA_Cursor_Points[CHA_End_Cursor_xSample].X - 5;
+                CHA_End_Mark_Point.Y = CHA_Cursor_Points[CHA_End_Cursor_xSample].Y - 5;
 
-                Channel_Start_Cursor_Point.X = CHB_Cursor_Points[CHB_Start_Cursor_xSample].X - 5;
-                Channel_Start_Cursor_Point.Y = CHB_Cursor_Points[CHB_Start_Cursor_xSample].Y - 5;
+                CHB_Start_Mark_Point.X = CHB_Cursor_Points[CHB_Start_Cursor_xSample].X - 5;
+                CHB_Start_Mark_Point.Y = CHB_Cursor_Points[CHB_Start_Cursor_xSample].Y - 5;
 
-                Channel_End_Cursor_Point.X = CHB_Cursor_Points[CHB_End_Cursor_xSample].X - 5;
-                Channel_End_Cursor_Point.Y = CHB_Cursor_Points[CHB_End_Cursor_xSample].Y - 5;
+                CHB_End_Mark_Point.X = CHB_Cursor_Points[CHB_End_Cursor_xSample].X - 5;
+                CHB_End_Mark_Point.Y = CHB_Cursor_Points[CHB_End_Cursor_xSample].Y - 5;
             }
             else if (Cursor_Type == (int)Cursor_Menu_Opt.Voltage_Tracking)
             {
                 if (Channel == Gbls.Channel_A)
                 {
-                    Start_Cursor_Point.X = CHA_Start_Cursor_Point.X + 1;
-                    Start_Cursor_Point.Y = CHA_Start_Cursor_Point.Y - 5;
+                    CHA_Start_Mark_Point.X = CHA_Start_Cursor_Point.X + 1;
+                    CHA_Start_Mark_Point.Y = CHA_Start_Cursor_Point.Y - 5;
 
-                    End_Cursor_Point.X = CHA_End_Cursor_Point.X + 1;
-                    End_Cursor_Point.Y = CHA_End_Cursor_Point.Y - 5;
+                    CHA_End_Mark_Point.X = CHA_End_Cursor_Point.X + 1;
+                    CHA_End_Mark_Point.Y = CHA_End_Cursor_Point.Y - 5;
 
                     Cursor_Line = new PointF(898, CHA_Start_Cursor_Point.Y);
                     Oscilloscope_Cursors.DrawLine(DashPen, CHA_Start_Cursor_Point, Cursor_Line);
@@ -124,11 +124,11 @@ namespace VelleVan
                 }
                 else if (Channel == Gbls.Channel_B)
                 {
-                    Channel_Start_Cursor_Point.X = CHB_Start_Cursor_Point.X + 1;
-                    Channel_Start_Cursor_Point.Y = CHB_Start_Cursor_Point.Y - 5;
+                    CHB_Start_Mark_Point.X = CHB_Start_Cursor_Point.X + 1;
+                    CHB_Start_Mark_Point.Y = CHB_Start_Cursor_Point.Y - 5;
 
-                    Channel_End_Cursor_Point.X = CHB_End_Cursor_Point.X + 1;
-                    Channel_End_Cursor_Point.Y = CHB_End_Cursor_Point.Y - 5;
+                    CHB_End_Mark_Point.X = CHB_End_Cursor_Point.X + 1;
+                    CHB_End_Mark_Point.Y = CHB_End_Cursor_Point.Y - 5;
 
                     Cursor_Line = new PointF(898, CHB_Start_Cursor_Point.Y);
                     Oscilloscope_Cursors.DrawLine(DashPen, CHB_Start_Cursor_Point, Cursor_Line);
@@ -142,11 +142,11 @@ namespace VelleVan
             {
                 if (Channel == Gbls.Channel_A)
                 {
-                    Start_Cursor_Point.X = CHA_Start_Cursor_Point.X - 5;                    
-                    Start_Cursor_Point.Y = CHA_Start_Cursor_Point.Y + 2;
+                    CHA_Start_Mark_Point.X = CHA_Start_Cursor_Point.X - 5;                    
+                    CHA_Start_Mark_Point.Y = CHA_Start_Cursor_Point.Y + 2;
 
-                    End_Cursor_Point.X = CHA_End_Cursor_Point.X - 5;
-                    End_Cursor_Point.Y = CHA_End_Cursor_Point.Y + 2;
+                    CHA_End_Mark_Point.X = CHA_End_Cursor_Point.X - 5;
+                    CHA_End_Mark_Point.Y = CHA_End_Cursor_Point.Y + 2;
 
                     Cursor_Line = new PointF(CHA_Start_Cursor_Point.X, 499);
                     Oscilloscope_Cursors.DrawLine(DashPen, CHA_Start_Cursor_Point, Cursor_Line);
@@ -156,11 +156,11 @@ namespace VelleVan
                 }
                 else if (Channel == Gbls.Channel_B)
                 {
-                    Channel_Start_Cursor_Point.X = CHB_Start_Cursor_Point.X - 5;
-                    Channel_Start_Cursor_Point.Y = CHB_Start_Cursor_Point.Y + 2;
+                    CHB_Start_Mark_Point.X = CHB_Start_Cursor_Point.X - 5;
+                    CHB_Start_Mark_Point.Y = CHB_Start_Cursor_Point.Y + 2;
 
-                    Channel_End_Cursor_Point.X = CHB_End_Cursor_Point.X - 5;
-                    Channel_End_Cursor_Point.Y = CHB_End_Cursor_Point.Y + 2;
+                    CHB_End_Mark_Point.X = CHB_End_Cursor_Point.X - 5;
+                    CHB_End_Mark_Point.Y = CHB_End_Cursor_Point.Y + 2;
 
                     Cursor_Line = new PointF(CHB_Start_Cursor_Point.X, 499);
                     Oscilloscope_Cursors.DrawLine(DashPen, CHB_Start_Cursor_Point, Cursor_Line);
@@ -173,27 +173,27 @@ namespace VelleVan
             
             if (Channel == Gbls.Channel_A)
             {
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Yellow, 11), Start_Cursor_Point.X,
-                    Start_Cursor_Point.Y, 11, 11);
+                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Yellow, 11), CHA_Start_Mark_Point.X,
+                    CHA_Start_Mark_Point.Y, 11, 11);
                 Oscilloscope_Cursors.DrawString("S", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
-                    new RectangleF(Start_Cursor_Point.X, Start_Cursor_Point.Y, 11, 11), drawFormat);
+                    new RectangleF(CHA_Start_Mark_Point.X, CHA_Start_Mark_Point.Y, 11, 11), drawFormat);
 
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Yellow, 11), End_Cursor_Point.X,
-                    End_Cursor_Point.Y, 11, 11);
+                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Yellow, 11), CHA_End_Mark_Point.X,
+                    CHA_End_Mark_Point.Y, 11, 11);
                 Oscilloscope_Cursors.DrawString("E", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
-                    new RectangleF(End_Cursor_Point.X, End_Cursor_Point.Y, 11, 11), drawFormat);
+                    new RectangleF(CHA_End_Mark_Point.X, CHA_End_Mark_Point.Y, 11, 11), drawFormat);
             }
             else if (Channel == Gbls.Channel_B)
             {
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Red, 11), Channel_Start_Cursor_Point.X,
-                    Channel_Start_Cursor_Point.Y, 11, 11);
+                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Red, 11), CHB_Start_Mark_Point.X,
+                    CHB_Start_Mark_Point.Y, 11, 11);
                 Oscilloscope_Cursors.DrawString("S", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
-                    new RectangleF(Channel_Start_Cursor_Point.X, Channel_Start_Cursor_Point.Y, 11, 11), drawFormat);
+                    new RectangleF(CHB_Start_Mark_Point.X, CHB_Start_Mark_Point.Y, 11, 11), drawFormat);
 
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Red, 11), Channel_End_Cursor_Point.X,
-                    Channel_End_Cursor_Point.Y, 11, 11);
+                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Red, 11), CHB_End_Mark_Point.X,
+                    CHB_End_Mark_Point.Y, 11, 11);
                 Oscilloscope_Cursors.DrawString("E", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
-                    new RectangleF(Channel_End_Cursor_Point.X, Channel_End_Cursor_Point.Y, 11, 11), drawFormat);
+                    new RectangleF(CHB_End_Mark_Point.X, CHB_End_Mark_Point.Y, 11, 11), drawFormat);
             }
 
             Calculate_Cursor_Measures(Channel);
@@ -463,13 +463,13 @@ namespace VelleVan
 
         private void trigger_source_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool Trigger_Type_Selected = false;
+            bool Trigger_Source_Selected = false;
 
-            Trigger_Type_Selected = Convert.ToBoolean(trigger_source_comboBox.SelectedIndex);
+            Trigger_Source_Selected = Convert.ToBoolean(trigger_source_comboBox.SelectedIndex);
 
-            Trigger_Settings.Update_Trigger_Source(Trigger_Type_Selected);
+            Trigger_Settings.Update_Trigger_Source(Trigger_Source_Selected);
 
-            if (Trigger_Type_Selected == Gbls.Channel_A)
+            if (Trigger_Source_Selected == Gbls.Channel_A)
             {
                 Offset_Settings.Update_Offset(Gbls.Channel_A, 300 - channelA_offset_trackBar.Value);
             }

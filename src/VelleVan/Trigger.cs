@@ -120,7 +120,7 @@ namespace VelleVan
             float voltage = 0;
             float step = 0;
 
-            string temp = "";
+            string Trigger_String = "";
 
             //High resolution for high A/div settings
             Trigger_Source = Channel;
@@ -173,15 +173,15 @@ namespace VelleVan
                 Trigger_Output = 0;
             }
 
-            temp = Trigger_String_Header + Trigger_Output.ToString() + "\n";
+            Trigger_String = Trigger_String_Header + Trigger_Output.ToString() + "\n";
 
             if (Trigger_Source == false)
             {
-                CHA_Trigger_String = temp;
+                CHA_Trigger_String = Trigger_String;
             }
             else if (Trigger_Source == true)
             {
-                CHB_Trigger_String = temp;
+                CHB_Trigger_String = Trigger_String;
             }
 
             return Trigger_Output;
