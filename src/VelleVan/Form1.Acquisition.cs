@@ -185,7 +185,7 @@ namespace VelleVan
                 }
 
                 Process_Samples(Input);
-                Draw_Waves(); // Draws waves on the screen.
+                Invoke(new MethodInvoker(Draw_Waves)); // Draws waves on the screen.
                 Array.Clear(Input, 0, Input.Length);
             }
 
@@ -218,7 +218,7 @@ namespace VelleVan
                 if (i == 1) // Action done successfully.
                 {
                     Process_Samples(Input);
-                    Draw_Waves(); // Draws waves on the screen.
+                    Invoke(new MethodInvoker(Draw_Waves)); // Draws waves on the screen.
                     Waves_Drawed = true;
                     Array.Clear(Input, 0, Input.Length);
                 }
@@ -235,7 +235,7 @@ namespace VelleVan
                 {
                     Commands.Add(Timebase_Settings.Get_Timebase_Command()); // Copy new configuration.
                     Commands.Add(Gbls.Get_Capture); // Send request for the next samples.   
-                    Clear_Oscilloscope_Screen();
+                    Invoke(new MethodInvoker(Clear_Oscilloscope_Screen));
                     Invoke(new MethodInvoker(delegate {
                         Oscilloscope_Screen.Image = Picture;
                     }));
@@ -262,7 +262,7 @@ namespace VelleVan
                 if(i == 1) // Normal operation.
                 {
                     Process_Samples(Input);
-                    Draw_Waves(); // Draws waves on the screen.
+                    Invoke(new MethodInvoker(Draw_Waves)); // Draws waves on the screen.
                     Array.Clear(Input, 0, Input.Length);
                 }
                 else if(i == -1)
@@ -398,7 +398,7 @@ namespace VelleVan
             }
         }
         /// <summary>
-        /// Thread that draws waves in the Oscilloscope's screen. 
+        /// Draws waves in the Oscilloscope's screen, on the UI thread that also paints it.
         /// </summary>
         /// <returns>
         /// Does not return any value. Variable scope used instead.
@@ -451,6 +451,9 @@ namespace VelleVan
             Invoke(new MethodInvoker(delegate { 
                 Oscilloscope_Screen.Image = Picture;
             }));
+            CHA_Pen.Dispose();
+            CHB_Pen.Dispose();
+            stringFormat.Dispose();
         }
         /// <summary>
         /// Function that clears the oscilloscope's screen.
@@ -630,7 +633,7 @@ namespace VelleVan
         /// </summary>
         private void Reset_Screen_Scan_Mode()
         {
-            Clear_Oscilloscope_Screen();
+            Invoke(new MethodInvoker(Clear_Oscilloscope_Screen));
             Invoke(new MethodInvoker(delegate {
                 Oscilloscope_Screen.Image = Picture;
             }));
@@ -733,7 +736,7 @@ namespace VelleVan
             // Plot Channels.
             if (StripSample > 1)
             {
-                Draw_Scanned_Points(); // To avoid segmentation faults.
+                Invoke(new MethodInvoker(Draw_Scanned_Points)); // To avoid segmentation faults.
             }
             // New first samples.
             CHA_Point_One.X = CHA_Point_Two.X; CHA_Point_One.Y = CHA_Point_Two.Y;

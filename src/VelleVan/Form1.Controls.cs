@@ -74,6 +74,8 @@ namespace VelleVan
             {
                 Oscilloscope_Screen.Image = Picture;
             });
+            CHA_Pen.Dispose();
+            CHB_Pen.Dispose();
         }
 
         private void Update_Cursors_Screen(bool Channel)
@@ -87,6 +89,8 @@ namespace VelleVan
             float[] Dashed_Line = { 10, 5, 10, 5 };
 
             Pen DashPen = new Pen(Color.White, 2);
+            Pen Mark_Pen = new Pen(Channel == Gbls.Channel_A ? Color.Yellow : Color.Red, 11);
+            Font Mark_Font = new Font("Microsoft Sans Serif", 8.25f);
             DashPen.DashPattern = Dashed_Line;
             drawFormat.Alignment = StringAlignment.Center;
 
@@ -173,32 +177,36 @@ namespace VelleVan
             
             if (Channel == Gbls.Channel_A)
             {
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Yellow, 11), CHA_Start_Mark_Point.X,
+                Oscilloscope_Cursors.DrawEllipse(Mark_Pen, CHA_Start_Mark_Point.X,
                     CHA_Start_Mark_Point.Y, 11, 11);
-                Oscilloscope_Cursors.DrawString("S", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
+                Oscilloscope_Cursors.DrawString("S", Mark_Font, Brushes.Black,
                     new RectangleF(CHA_Start_Mark_Point.X, CHA_Start_Mark_Point.Y, 11, 11), drawFormat);
 
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Yellow, 11), CHA_End_Mark_Point.X,
+                Oscilloscope_Cursors.DrawEllipse(Mark_Pen, CHA_End_Mark_Point.X,
                     CHA_End_Mark_Point.Y, 11, 11);
-                Oscilloscope_Cursors.DrawString("E", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
+                Oscilloscope_Cursors.DrawString("E", Mark_Font, Brushes.Black,
                     new RectangleF(CHA_End_Mark_Point.X, CHA_End_Mark_Point.Y, 11, 11), drawFormat);
             }
             else if (Channel == Gbls.Channel_B)
             {
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Red, 11), CHB_Start_Mark_Point.X,
+                Oscilloscope_Cursors.DrawEllipse(Mark_Pen, CHB_Start_Mark_Point.X,
                     CHB_Start_Mark_Point.Y, 11, 11);
-                Oscilloscope_Cursors.DrawString("S", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
+                Oscilloscope_Cursors.DrawString("S", Mark_Font, Brushes.Black,
                     new RectangleF(CHB_Start_Mark_Point.X, CHB_Start_Mark_Point.Y, 11, 11), drawFormat);
 
-                Oscilloscope_Cursors.DrawEllipse(new Pen(Color.Red, 11), CHB_End_Mark_Point.X,
+                Oscilloscope_Cursors.DrawEllipse(Mark_Pen, CHB_End_Mark_Point.X,
                     CHB_End_Mark_Point.Y, 11, 11);
-                Oscilloscope_Cursors.DrawString("E", new Font("Microsoft Sans Serif", 8.25f), Brushes.Black,
+                Oscilloscope_Cursors.DrawString("E", Mark_Font, Brushes.Black,
                     new RectangleF(CHB_End_Mark_Point.X, CHB_End_Mark_Point.Y, 11, 11), drawFormat);
             }
 
             Calculate_Cursor_Measures(Channel);
 
             cursors_pictureBox.Image = Cursors_Bmp;
+            DashPen.Dispose();
+            Mark_Pen.Dispose();
+            Mark_Font.Dispose();
+            drawFormat.Dispose();
         }
 
         private void channelA_volts_up_button_Click(object sender, EventArgs e)
@@ -617,32 +625,34 @@ namespace VelleVan
             int Data_Y = 480;
             int Data_X = 125;
             StringFormat drawFormat = new StringFormat();
+            Font Grid_Labels_Font = new Font("Microsoft Sans Serif", 8.25f);
+            Font Screen_Labels_Font = new Font("Microsoft Sans Serif", 9.75f);
 
             drawFormat.Alignment = StringAlignment.Far;
 
             Oscilloscope_Screenshot_Graphics.DrawString(CHA_Voltage_Labels[0].Text,
-                new Font("Microsoft Sans Serif", 8.25f), Brushes.Yellow, new RectangleF(0, 520, 49, 13), drawFormat);
+                Grid_Labels_Font, Brushes.Yellow, new RectangleF(0, 520, 49, 13), drawFormat);
 
             for (int n = 1; n < 11; n++)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(CHA_Voltage_Labels[n].Text,
-                    new Font("Microsoft Sans Serif", 8.25f), Brushes.Yellow, new RectangleF(0, Data_Y, 49, 13), drawFormat);
+                    Grid_Labels_Font, Brushes.Yellow, new RectangleF(0, Data_Y, 49, 13), drawFormat);
                 Data_Y -= 50;
             }
 
             Oscilloscope_Screenshot_Graphics.DrawString(t_Labels[0].Text,
-                new Font("Microsoft Sans Serif", 8.25f), Brushes.Green, new Point(50, 535));
+                Grid_Labels_Font, Brushes.Green, new Point(50, 535));
 
             Data_Y = 480;
             drawFormat.Alignment = StringAlignment.Near;
 
             Oscilloscope_Screenshot_Graphics.DrawString(CHB_Voltage_Labels[0].Text,
-                    new Font("Microsoft Sans Serif", 8.25f), Brushes.Red, new RectangleF(950, 520, 49, 13), drawFormat);
+                    Grid_Labels_Font, Brushes.Red, new RectangleF(950, 520, 49, 13), drawFormat);
 
             for (int n = 1; n < 11; n++)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(CHB_Voltage_Labels[n].Text,
-                    new Font("Microsoft Sans Serif", 8.25f), Brushes.Red, new RectangleF(950, Data_Y, 49, 13), drawFormat);
+                    Grid_Labels_Font, Brushes.Red, new RectangleF(950, Data_Y, 49, 13), drawFormat);
                 Data_Y -= 50;
             }
 
@@ -651,40 +661,40 @@ namespace VelleVan
             for (int n = 1; n < 9; n++)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(t_Labels[n].Text,
-                    new Font("Microsoft Sans Serif", 8.25f), Brushes.Green, new RectangleF(Data_X, 535, 50, 13), drawFormat);
+                    Grid_Labels_Font, Brushes.Green, new RectangleF(Data_X, 535, 50, 13), drawFormat);
                 Data_X += 100;
             }
 
             drawFormat.Alignment = StringAlignment.Far;
 
             Oscilloscope_Screenshot_Graphics.DrawString(t_Labels[9].Text,
-                new Font("Microsoft Sans Serif", 8.25f), Brushes.Green, new RectangleF(900, 535, 50, 13), drawFormat);
+                Grid_Labels_Font, Brushes.Green, new RectangleF(900, 535, 50, 13), drawFormat);
 
             drawFormat.Alignment = StringAlignment.Center;
 
             if (trigger_status_label.ForeColor == Color.Yellow)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(trigger_status_label.Text,
-                    new Font("Microsoft Sans Serif", 9.75f), Brushes.Yellow, new RectangleF(200, 5, 100, 27), drawFormat);
+                    Screen_Labels_Font, Brushes.Yellow, new RectangleF(200, 5, 100, 27), drawFormat);
             }
             else if (trigger_status_label.ForeColor == Color.Red)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(trigger_status_label.Text,
-                    new Font("Microsoft Sans Serif", 9.75f), Brushes.Red, new RectangleF(200, 5, 100, 27), drawFormat);
+                    Screen_Labels_Font, Brushes.Red, new RectangleF(200, 5, 100, 27), drawFormat);
             }
 
             Oscilloscope_Screenshot_Graphics.DrawString(mode_label.Text,
-                new Font("Microsoft Sans Serif", 9.75f), Brushes.Yellow, new RectangleF(445, 5, 110, 27), drawFormat);
+                Screen_Labels_Font, Brushes.Yellow, new RectangleF(445, 5, 110, 27), drawFormat);
 
             if (running_state_label.ForeColor == Color.Green)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(running_state_label.Text,
-                    new Font("Microsoft Sans Serif", 9.75f), Brushes.Green, new RectangleF(700, 5, 100, 27), drawFormat);
+                    Screen_Labels_Font, Brushes.Green, new RectangleF(700, 5, 100, 27), drawFormat);
             }
             else if (running_state_label.ForeColor == Color.Yellow)
             {
                 Oscilloscope_Screenshot_Graphics.DrawString(running_state_label.Text,
-                    new Font("Microsoft Sans Serif", 9.75f), Brushes.Yellow, new RectangleF(700, 5, 100, 27), drawFormat);
+                    Screen_Labels_Font, Brushes.Yellow, new RectangleF(700, 5, 100, 27), drawFormat);
             }
             
             if ((Automeasures_Enabled && channelA_checkBox.Checked) || 
@@ -695,7 +705,7 @@ namespace VelleVan
                 for (int n = 0; n < CHA_Measure_Labels_Number; n++)
                 {
                     Oscilloscope_Screenshot_Graphics.DrawString(CHA_Measurement_Labels[n].Text,
-                            new Font("Microsoft Sans Serif", 9.75f), Brushes.Yellow, new RectangleF(Data_X, 565, 125, 27), drawFormat);
+                            Screen_Labels_Font, Brushes.Yellow, new RectangleF(Data_X, 565, 125, 27), drawFormat);
 
                     Data_X += 128;
                 }
@@ -709,7 +719,7 @@ namespace VelleVan
                 for (int n = 0; n < CHB_Measure_Labels_Number; n++)
                 {
                     Oscilloscope_Screenshot_Graphics.DrawString(CHB_Measurement_Labels[n].Text,
-                            new Font("Microsoft Sans Serif", 9.75f), Brushes.Red, new RectangleF(Data_X, 595, 125, 27), drawFormat);
+                            Screen_Labels_Font, Brushes.Red, new RectangleF(Data_X, 595, 125, 27), drawFormat);
 
                     Data_X += 128;
                 }
@@ -720,6 +730,11 @@ namespace VelleVan
                 Oscilloscope_Screenshot_Graphics.DrawImage(Cursors_Bmp, 50, 30);
             }
 
+            Oscilloscope_Screenshot_Graphics.Dispose();
+            Grid_Labels_Font.Dispose();
+            Screen_Labels_Font.Dispose();
+            drawFormat.Dispose();
+            Screenshot?.Dispose();
             Screenshot = Oscilloscope_Screenshot;
 
             if (Screenshot_Dialog.ShowDialog() == DialogResult.OK)
@@ -748,6 +763,7 @@ namespace VelleVan
                     Lang.Get_String(Lang.Str_Mesagge),
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+            Screenshot_Dialog.Dispose();
         }
     }
 }

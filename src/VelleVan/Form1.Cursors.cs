@@ -191,7 +191,7 @@ namespace VelleVan
             {
                 Unit_Value = Format_Frequency_Unit_String((float)Value);
                 Value = Format_Frequency_Value((float)Value);
-                Measure_Label.Text = Text + string.Format("{0:0.00}", Value) + Unit_Value;
+                Measure_Label.Text = Text + (double.IsInfinity(Value) ? "? Hz" : string.Format("{0:0.00}", Value) + Unit_Value);
             }
         }
 
@@ -657,7 +657,7 @@ namespace VelleVan
                     {
                         return;
                     }
-                    else if(CHB_Start_Cursor_Point.Y > 0 && CHB_Start_Cursor_Point.Y < 500)
+                    else
                     {
                         CHB_Start_Cursor_Point.Y += Unit;       //Update cursor(Y) full value on Pixel with the Unit of change
                         //Update voltage cursor value with the current screen scale
@@ -686,7 +686,7 @@ namespace VelleVan
                     {
                         return;
                     }
-                    else if (CHB_End_Cursor_Point.Y > 0 && CHB_End_Cursor_Point.Y < 500)
+                    else
                     {
                         CHB_End_Cursor_Point.Y += Unit;       //Update cursor(Y) full value on Pixel with the Unit of change
                         //Update voltage cursor value with the current screen scale

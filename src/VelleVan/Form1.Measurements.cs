@@ -18,6 +18,7 @@ namespace VelleVan {
         private void full_screenshot_timer_Tick (Object sender, EventArgs e) {
             SaveFileDialog savefileDialog = new SaveFileDialog();
             full_screenshot_timer.Stop();
+            Screenshot?.Dispose();
             Screenshot = Clipboard.GetImage();
             // Set filter options and filter index.
             savefileDialog.Filter = "bitmap files (*.bmp)|*.bmp|jpg files (*.jpg)|*.jpg|png files (*.png)|*.png|All files (*.*)|*.*";
@@ -34,6 +35,7 @@ namespace VelleVan {
                 // Show confirmation
                 MetroFramework.MetroMessageBox.Show(this, Lang.Get_String(Lang.Str_Screenshot_Saved), Lang.Get_String(Lang.Str_Mesagge), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
+            savefileDialog.Dispose();
         }
 
         private void Initialize_Grid_Labels () {

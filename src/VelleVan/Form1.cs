@@ -838,10 +838,12 @@ namespace VelleVan
             // Assign the pattern
             Grid_Pen.DashPattern = DashValues;
 
-            Oscilloscope_Background.FillRectangle(new SolidBrush(Color.Black), 0, 0, 1000, 620);
+            Oscilloscope_Background.FillRectangle(Brushes.Black, 0, 0, 1000, 620);
 
             // Create the screen background
-            Oscilloscope_Background.DrawRectangle(new Pen(Color.Green, 2), 50, 31, 900, 500);
+            Pen Frame_Pen = new Pen(Color.Green, 2);
+            Oscilloscope_Background.DrawRectangle(Frame_Pen, 50, 31, 900, 500);
+            Frame_Pen.Dispose();
 
             // If grid is enabled, create the grid
             if (Grid_Status)
@@ -890,6 +892,7 @@ namespace VelleVan
             Invoke(new MethodInvoker(() => { background_pictureBox.Image = Background; }));
 
             Oscilloscope_Screen.Parent = background_pictureBox;
+            Grid_Pen.Dispose();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -1303,7 +1306,7 @@ namespace VelleVan
 
             Process_Samples(Input);
 
-            Draw_Waves();
+            Invoke(new MethodInvoker(Draw_Waves));
 
             Mode = 1;
 

@@ -262,6 +262,12 @@ namespace VelleVan.Tests
             Assert.Equal("Ts = 4.50 ms", Scope.Text("chB_measure1_label"));
             Assert.Equal("1/dT = 111.11 Hz", Scope.Text("chB_measure4_label"));
             Assert.False(Scope.Visible("chB_measure5_label"));
+            // Both time cursors on one spot: dT is 0 and 1/dT has no value, as an unfound frequency.
+            Scope.Click_Screen(450, 100);
+            Scope.Click("chB_cursor_button");
+            Scope.Click_Screen(450, 100);
+            Scope.Click("chB_cursor_button");
+            Assert.Equal("1/dT = ? Hz", Scope.Text("chB_measure4_label"));
 
             Choose("language_spanish_menu");
             Assert.Equal("Canal A", Scope.Text("channelA_checkBox"));
@@ -287,6 +293,11 @@ namespace VelleVan.Tests
             Choose("cursor_source_chB");
             Assert.Equal("Vs = 2.50 V", Scope.Text("chB_measure1_label"));
             Assert.Equal("Ve = -2.50 V", Scope.Text("chB_measure2_label"));
+            // B's start cursor placed on the top edge steps back down.
+            Scope.Click_Screen(5, 0);
+            Assert.Equal("Vs = 5.00 V", Scope.Text("chB_measure1_label"));
+            Scope.Click("chB_foward_cursor_button");
+            Assert.Equal("Vs = 4.98 V", Scope.Text("chB_measure1_label"));
             Choose("cursor_type_track_menu");
             Assert.Equal("Ts = 4.50 ms", Scope.Text("chB_measure4_label"));
             Assert.Equal("Te = 13.50 ms", Scope.Text("chB_measure5_label"));
